@@ -75,10 +75,8 @@ namespace PritaBex
             Excel.Range chartRange2;
             Excel.Range chartFullRange;
 
-            // The ranges are resolved through the application, not through mExcelWorksheet, so
-            // they refer to whichever sheet Excel treats as active.
-            chartRange1 = mExcelApplication.get_Range(pFirstCol + pStartRow, pFirstCol + pEndRow);
-            chartRange2 = mExcelApplication.get_Range(pSecondCol + pStartRow, pSecondCol + pEndRow);
+            chartRange1 = mExcelWorksheet.get_Range(pFirstCol + pStartRow, pFirstCol + pEndRow);
+            chartRange2 = mExcelWorksheet.get_Range(pSecondCol + pStartRow, pSecondCol + pEndRow);
             // Union only needs two ranges. The remaining 28 optional COM arguments must still be
             // passed as Type.Missing.
             chartFullRange = mExcelApplication.Union(chartRange1, chartRange2, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
