@@ -235,10 +235,9 @@ namespace Microsoft.Office.Interop.Excel
 		public object NumberFormat { get { return Get("NumberFormat"); } set { Set("NumberFormat", value); } }
 		public object HorizontalAlignment { get { return Get("HorizontalAlignment"); } set { Set("HorizontalAlignment", value); } }
 		public object VerticalAlignment { get { return Get("VerticalAlignment"); } set { Set("VerticalAlignment", value); } }
-		public object Merge(object pAcross)
+		public void Merge(object pAcross)
 		{
 			Set("MergeAcross", pAcross);
-			return null;
 		}
 		internal object Get(string pName, object pDefault = null)
 		{
@@ -328,23 +327,21 @@ namespace Microsoft.Office.Interop.Excel
 	{
 		public Range mSource;
 		public string mDataLabels;
-		SeriesCollection mSeries;
 
 		public XlChartType ChartType { get; set; }
 		public bool HasLegend { get; set; } = true;
 		public bool HasTitle { get; set; }
 		public ChartTitle ChartTitle { get; } = new ChartTitle();
-		/// <summary>
-		/// Charts pSource, one series for each of its areas.
-		/// </summary>
 		public void SetSourceData(Range pSource, object pPlotBy)
 		{
 			mSource = pSource;
-			mSeries = new SeriesCollection(pSource.mAreas.Select(a => new Series()).ToList());
 		}
+		/// <summary>
+		/// One series for each area of the source.
+		/// </summary>
 		public SeriesCollection SeriesCollection(object pIndex)
 		{
-			return mSeries;
+			return new SeriesCollection(mSource.mAreas.Select(a => new Series()).ToList());
 		}
 		public void ApplyDataLabels(XlDataLabelsType pType, params object[] pOptions)
 		{
