@@ -133,9 +133,9 @@ namespace PritaBex
 			switch (mReportFormatType)
 			{
 				case ReportFormatTypes.MSExcel:
-					// This stops Excel from raising its own prompts once the user takes over the
-					// workbook.
-					mExcelApplication.DisplayAlerts = false;
+					// Excel keeps its own prompts once the user takes over the workbook, so closing
+					// the unsaved report asks whether to save it.
+					mExcelApplication.DisplayAlerts = true;
 					// set the first sheet as the active sheet
                     setActiveSheet(1);
 					// set the current worksheet

@@ -293,14 +293,14 @@ namespace PritaBex.Tests
 		}
 
 		[Fact]
-		public void ShowExcel_ShowsTheFirstSheetWithoutAlerts()
+		public void ShowExcel_ShowsTheFirstSheetWithAlerts()
 		{
 			SulExcelApplication vReport = new SulExcelApplication("Shown");
 			vReport.addSheet("Second");
 			ApplicationClass vExcel = ApplicationClass.mRunning.Last();
 			vReport.showExcel();
 			Assert.True(vExcel.Visible);
-			Assert.False(vExcel.DisplayAlerts);
+			Assert.True(vExcel.DisplayAlerts);
 			Assert.Equal("Shown", vExcel.ActiveSheet.Name);
 		}
 
