@@ -95,8 +95,6 @@ namespace PritaBex
                     break;
             }
 
-            Excel.SeriesCollection seriesCollection = (Excel.SeriesCollection)chartPage.SeriesCollection(Type.Missing);
-            Excel.Series series = seriesCollection.Item(seriesCollection.Count);
             chartPage.HasTitle = true;
             chartPage.ChartTitle.Text = pGraphTitle;
         }

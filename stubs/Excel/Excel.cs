@@ -363,10 +363,6 @@ namespace Microsoft.Office.Interop.Excel
 			mItems = pItems;
 		}
 		public int Count { get { return mItems.Count; } }
-		public Series Item(int pIndex)
-		{
-			return mItems[pIndex - 1];
-		}
 	}
 
 	public class Series
