@@ -226,25 +226,25 @@ namespace PritaBex
 				if (pCol <= 26)
 				{
 					//Sheet column
-					vSheetCol = ((char)((int)('A') + pCol - 1)).ToString();
+					vSheetCol = ((char)('A' + pCol - 1)).ToString();
 				}
 				else
 				{
 					// A column that is an exact multiple of 26 ends in Z. The first letter then
 					// comes from (pCol-1)/26 so the carry is not counted twice. For example, 52
 					// gives "A" then "Z".
-					if ((pCol - (pCol / 26 * 26)) <= 0)
+					if ((pCol % 26) <= 0)
 					{
-						vSheetCol = ((char)((int)('A') + (pCol-1) / 26 - 1)).ToString();
-						vSecond = ((char)((int)('A') + 26 - 1)).ToString();
+						vSheetCol = ((char)('A' + (pCol-1) / 26 - 1)).ToString();
+						vSecond = "Z";
 					}
 					else
 					{
 						// In the other case, the quotient picks the first letter and the remainder
 						// picks the second. For example, 28 gives quotient 1, so "A", and
 						// remainder 2, so "B".
-						vSheetCol = ((char)((int)('A') + pCol / 26 - 1)).ToString();
-						vSecond = ((char)((int)('A') + (pCol - (pCol / 26 * 26)) - 1)).ToString();
+						vSheetCol = ((char)('A' + pCol / 26 - 1)).ToString();
+						vSecond = ((char)('A' + (pCol % 26) - 1)).ToString();
 					}
 				}
 			}
