@@ -714,8 +714,8 @@ namespace PritaBex
 						// Unlike most methods here, this one has no check for a row or column
 						// below 1.
 						vRange = (Excel.Range)mExcelWorksheet.Cells[pRow, pCol];
-						int vInt = Convert.ToInt32(vRange.Interior.Color);
-						if (vInt == 16777215)
+						int vFillColor = Convert.ToInt32(vRange.Interior.Color);
+						if (vFillColor == 16777215)
 						{
 							vRange.Interior.Color=Color.FromArgb(pColor.A, pColor.B, pColor.G, pColor.R).ToArgb();  			
 						}
