@@ -1,6 +1,3 @@
-using Microsoft.Office.Interop.Excel;
-using System.Windows.Forms;
-
 namespace PritaBex
 {
     /// <summary>
