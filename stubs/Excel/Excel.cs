@@ -341,7 +341,7 @@ namespace Microsoft.Office.Interop.Excel
 		/// </summary>
 		public SeriesCollection SeriesCollection(object pIndex)
 		{
-			return new SeriesCollection(mSource.mAreas.Select(a => new Series()).ToList());
+			return new SeriesCollection(mSource.mAreas.Length);
 		}
 		public void ApplyDataLabels(XlDataLabelsType pType, params object[] pOptions)
 		{
@@ -356,16 +356,10 @@ namespace Microsoft.Office.Interop.Excel
 
 	public class SeriesCollection
 	{
-		readonly List<Series> mItems;
-
-		internal SeriesCollection(List<Series> pItems)
+		internal SeriesCollection(int pCount)
 		{
-			mItems = pItems;
+			Count = pCount;
 		}
-		public int Count { get { return mItems.Count; } }
-	}
-
-	public class Series
-	{
+		public int Count { get; }
 	}
 }
